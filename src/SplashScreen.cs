@@ -1,0 +1,22 @@
+using telmeren.Ikelo;
+using telmeren.IO;
+using telmeren.PlanIO;
+using telmeren.Updater;
+using telmeren.Winforms;
+using NLog;
+using System.Windows.Forms;
+
+namespace telmeren.Ikelo.ConfigUpdate
+{
+    /// <summary>
+    /// Splash screen that also lists telmeren.Ikelo.dll among its dependencies.
+    /// </summary>
+    public class SplashScreen : telmeren.Winforms.SplashScreen
+    {
+        public SplashScreen()
+        {
+            dependencies.Add("telmeren.Ikelo.dll");
+            logo = Properties.Resources.icon;
+        }
+    }
+}
