@@ -1,7 +1,6 @@
 using telmeren.Ikelo;
 using telmeren.IO;
 using telmeren.PlanIO;
-using telmeren.Updater;
 using telmeren.Winforms;
 using NLog;
 using System.Windows.Forms;
