@@ -40,25 +40,28 @@ namespace telmeren.Ikelo.ConfigUpdate
             XElement root = config.xDoc.Root;
 
             CultureInfo cultureSaved = CultureInfo.CurrentCulture;
-            // Swapped before any ToShortDateString call; the original culture is put back only
-            // after the file is saved, so an exception on the way leaves the thread in the given
-            // culture.
+            // Swapped before any ToShortDateString call; the original culture is put back whatever
+            // happens.
             Thread.CurrentThread.CurrentCulture = cultureInfo;
+            try
+            {
+                config.UpdateElement(root, "ProductID", IkeloID.ToString());
+                config.UpdateElement(root, "ProductionDate", ProductionDate.ToShortDateString());
+                config.UpdateElement(root, "ExpirationDate", CalibrationExpireDate.ToShortDateString());
+                config.UpdateElement(root, "LicenseExpires", LicenseExpireDate.ToShortDateString());
+                config.UpdateElement(root, "CalibrationDate", CalibrationDate.ToShortDateString());
+                config.UpdateElement(root, "LicenseKey", LicenseKey);
+                config.UpdateElement(root, "HardwareID", HardwareID);
+                // Language must be set before Save is called, or this line throws.
+                config.UpdateElement(root, "Language", Language.ToString());
+                config.UpdateElement(root, "Demo", Demo.ToString());
 
-            config.UpdateElement(root, "ProductID", IkeloID.ToString());
-            config.UpdateElement(root, "ProductionDate", ProductionDate.ToShortDateString());
-            config.UpdateElement(root, "ExpirationDate", CalibrationExpireDate.ToShortDateString());
-            config.UpdateElement(root, "LicenseExpires", LicenseExpireDate.ToShortDateString());
-            config.UpdateElement(root, "CalibrationDate", CalibrationDate.ToShortDateString());
-            config.UpdateElement(root, "LicenseKey", LicenseKey);
-            config.UpdateElement(root, "HardwareID", HardwareID);
-            // Language must be set before Save is called, or this line throws.
-            config.UpdateElement(root, "Language", Language.ToString());
-            config.UpdateElement(root, "Demo", Demo.ToString());
-
-            config.xDoc.Save(config.FileName);
-
-            Thread.CurrentThread.CurrentCulture = cultureSaved;
+                config.xDoc.Save(config.FileName);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultureSaved;
+            }
         }
     }
 }

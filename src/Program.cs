@@ -41,6 +41,31 @@ namespace telmeren.Ikelo.ConfigUpdate
                 return;
             }
 
+            // One file per start, named by minute, so two starts within the same minute write to
+            // the same file.
+            string sLog = Path.Combine(
+                new string[] {
+                    Environment.GetFolderPath(Environment.SpecialFolder.Personal),
+                    Application.CompanyName,
+                    Application.ProductName,
+                    "Logs",
+                    DateTime.Now.ToString("yyyy.MM.dd HH.mm") + ".log" });
+
+            FileTarget _fileTarget = new FileTarget();
+            _fileTarget.FileName = sLog;
+            _fileTarget.Name = "file";
+            _fileTarget.Layout = @"${time} ${callsite} ${message}  ${onexception:EXCEPTION \: ${exception:format=Message,StackTrace}}";
+
+            var _config = new LoggingConfiguration();
+            _config.AddTarget("file", _fileTarget);
+            // Only Error and above reach the file; the Warn calls below are not written by this
+            // rule.
+            var rule = new LoggingRule("*", LogLevel.Error, _fileTarget);
+            _config.LoggingRules.Add(rule);
+            // Set up before the process check, so a kill that fails there reaches this file.
+            LogManager.Configuration = _config;
+            NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
+
             Process[] processlist = Process.GetProcesses();
             if (processlist.Length > 0)
             {
@@ -74,32 +99,6 @@ namespace telmeren.Ikelo.ConfigUpdate
                     }
                 }
             }
-
-            // One file per start, named by minute, so two starts within the same minute write to
-            // the same file.
-            string sLog = Path.Combine(
-                new string[] {
-                    Environment.GetFolderPath(Environment.SpecialFolder.Personal),
-                    Application.CompanyName,
-                    Application.ProductName,
-                    "Logs",
-                    DateTime.Now.ToString("yyyy.MM.dd HH.mm") + ".log" });
-
-            FileTarget _fileTarget = new FileTarget();
-            _fileTarget.FileName = sLog;
-            _fileTarget.Name = "file";
-            _fileTarget.Layout = @"${time} ${callsite} ${message}  ${onexception:EXCEPTION \: ${exception:format=Message,StackTrace}}";
-
-            var _config = new LoggingConfiguration();
-            _config.AddTarget("file", _fileTarget);
-            // Only Error and above reach the file; the Warn calls above are not written by this
-            // rule.
-            var rule = new LoggingRule("*", LogLevel.Error, _fileTarget);
-            _config.LoggingRules.Add(rule);
-            // Configuration is replaced only here, so log calls made during the process check run
-            // before this file target exists.
-            LogManager.Configuration = _config;
-            NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
 
 
             Application.Run(new Main());

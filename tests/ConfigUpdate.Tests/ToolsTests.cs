@@ -58,5 +58,12 @@ namespace telmeren.Ikelo.ConfigUpdate.Tests
             Assert.Equal(before, CultureInfo.CurrentCulture);
         }
 
+        [Fact]
+        public void SaveToAPathThatCannotBeWrittenPutsTheCultureBack()
+        {
+            CultureInfo before = CultureInfo.CurrentCulture;
+            Assert.ThrowsAny<Exception>(() => Updater(Path.GetTempPath()).Save(new CultureInfo("de-DE")));
+            Assert.Equal(before, CultureInfo.CurrentCulture);
+        }
     }
 }
