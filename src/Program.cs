@@ -71,6 +71,10 @@ namespace telmeren.Ikelo.ConfigUpdate
             {
                 foreach (Process process in processlist)
                 {
+                    // Under Mono a name is read from the running process, so one that has exited
+                    // since the list was taken has none to read.
+                    if (process.HasExited)
+                        continue;
                     // Matching is case-insensitive and by substring, so any process whose name
                     // contains this text is offered for closing.
                     if (process.ProcessName.ToUpper().Contains("C8.IKELO"))
