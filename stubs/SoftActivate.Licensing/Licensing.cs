@@ -10,11 +10,11 @@ namespace SoftActivate.Licensing
 {
     public static class SDKRegistration
     {
-        internal static string LicenseKey;
-
+        /// <summary>
+        /// Registers the SDK itself; this stand-in has nothing to register, so nothing reads it.
+        /// </summary>
         public static void SetLicenseKey(string licenseKey)
         {
-            LicenseKey = licenseKey;
         }
     }
 
