@@ -121,8 +121,10 @@ namespace telmeren.Ikelo.ConfigUpdate
             }
             catch (WaitHandleCannotBeOpenedException)
             {
-                SingleInstanceMutex = new Mutex(false, Application.ProductName);
-                return true;
+                // Created and checked in one step, so of two copies that both found none only
+                // one is first.
+                SingleInstanceMutex = new Mutex(false, Application.ProductName, out bool createdNew);
+                return createdNew;
             }
             return false;
         }
