@@ -1,10 +1,4 @@
-using telmeren.Ikelo;
-using telmeren.IO;
-using telmeren.PlanIO;
-using telmeren.Winforms;
-using NLog;
 using System;
-using System.Windows.Forms;
 
 namespace telmeren.Ikelo.ConfigUpdate
 {

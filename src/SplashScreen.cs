@@ -1,10 +1,3 @@
-using telmeren.Ikelo;
-using telmeren.IO;
-using telmeren.PlanIO;
-using telmeren.Winforms;
-using NLog;
-using System.Windows.Forms;
-
 namespace telmeren.Ikelo.ConfigUpdate
 {
     /// <summary>
