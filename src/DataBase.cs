@@ -199,8 +199,7 @@ namespace telmeren.Ikelo.ConfigUpdate
                     if (reader["PlanIO"].GetType() == typeof(DBNull))
                         return -1;
 
-                    short PlanIOID = (short)reader["PlanIO"];
-                    return PlanIOID;
+                    return (short)reader["PlanIO"];
                 }
             }
         }
