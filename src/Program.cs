@@ -64,7 +64,6 @@ namespace telmeren.Ikelo.ConfigUpdate
             _config.LoggingRules.Add(rule);
             // Set up before the process check, so a kill that fails there reaches this file.
             LogManager.Configuration = _config;
-            NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
 
             Process[] processlist = Process.GetProcesses();
             if (processlist.Length > 0)
