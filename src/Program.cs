@@ -16,7 +16,7 @@ namespace telmeren.Ikelo.ConfigUpdate
     static class Program
     {
         [System.Runtime.InteropServices.DllImport("User32.dll")]
-        private static extern int SetForegroundWindow(IntPtr point);
+        private static extern int SetForegroundWindow(IntPtr hWnd);
 
         private static NLog.Logger nLogger = LogManager.GetCurrentClassLogger();
         private static Mutex SingleInstanceMutex;
