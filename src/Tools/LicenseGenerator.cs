@@ -34,14 +34,10 @@ namespace telmeren.Ikelo.ConfigUpdate.Tools
 
         public string GetLicense(int ID, bool demo, bool offline, DateTime expire, string hardwareID)
         {
-            
-                 return getLicense(ID, demo, offline, expire, hardwareID);
-              
-             
+            return getLicense(ID, demo, offline, expire, hardwareID);
         }
         #endregion
 
-        
         private string getLicense(int ID, bool demo, bool offline, DateTime expire, string hardwareID)
         {
             KeyGenerator.SetKeyData("IkeloID", ID);
@@ -51,7 +47,7 @@ namespace telmeren.Ikelo.ConfigUpdate.Tools
             if (demo) features |= FEATURE_DEMO;
             if (offline) features |= FEATURE_OFFLINE;
             KeyGenerator.SetKeyData("EnabledFeatures", features);
-            
+
             // Expiry is stored as day-month-year text, e.g. 5 March 2025 becomes "05-03-2025";
             // time of day is dropped.
             KeyGenerator.SetValidationData("ExpireDate", expire.ToString("dd-MM-yyyy"));
